@@ -9,7 +9,7 @@ namespace Tests
 {
     /// <summary>
     /// The handlers that find a NIP open the portal page. These tests change the working directory,
-    /// so they stay in this one class, which xunit runs apart from the others' work on it.
+    /// so they stay in this one class, whose tests xunit runs one after another.
     /// </summary>
     public class OpenPageTests
     {
