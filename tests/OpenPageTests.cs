@@ -49,7 +49,7 @@ namespace Tests
         /// <summary>
         /// Puts the browser stand-in at the path of each expected address under a new working
         /// directory, runs the handlers there and returns the addresses that the browser was started
-        /// with, in order.
+        /// with, sorted, since the shell starts each browser without waiting for it.
         /// </summary>
         private static string[] Opened(Forward2Site forward2Site, Action run, params string[] nips)
         {
@@ -76,6 +76,7 @@ namespace Tests
                 Thread.Sleep(100);
             }
             string[] opened = File.ReadAllLines(log);
+            Array.Sort(opened, StringComparer.Ordinal);
             Directory.Delete(directory, true);
             return opened;
         }
