@@ -2,7 +2,7 @@
 -- in their plainest form.
 CREATE TABLE contractors (
     id serial PRIMARY KEY,
-    nip varchar(50) NOT NULL DEFAULT ''
+    nip varchar(50)
 );
 
 CREATE TABLE trade_documents (

@@ -28,14 +28,14 @@ namespace Tests
         }
 
         [Fact]
-        public void ContractorWithEmptyNipShowsTheMessage()
+        public void ContractorWithEmptyOrNullNipShowsTheMessage()
         {
             var forward2Site = new Forward2Site(shown);
-            int id = TradeDb.Contractor("");
 
-            forward2Site.Forward2SiteKH(new CardIndexCommandParam { CurrentItemId = id });
+            forward2Site.Forward2SiteKH(new CardIndexCommandParam { CurrentItemId = TradeDb.Contractor("") });
+            forward2Site.Forward2SiteKH(new CardIndexCommandParam { CurrentItemId = TradeDb.Contractor(null) });
 
-            Assert.Equal(new[] { NoNip }, shown.Messages);
+            Assert.Equal(new[] { NoNip, NoNip }, shown.Messages);
         }
 
         [Fact]

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
@@ -16,7 +17,7 @@ namespace Tests
         /// </summary>
         public static int Contractor(string nip)
         {
-            return Insert("INSERT INTO contractors (nip) VALUES (@nip) RETURNING id", new SqlParameter("@nip", nip));
+            return Insert("INSERT INTO contractors (nip) VALUES (@nip) RETURNING id", new SqlParameter("@nip", (object)nip ?? DBNull.Value));
         }
 
         /// <summary>

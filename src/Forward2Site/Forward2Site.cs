@@ -24,11 +24,12 @@ namespace RiskRadar.Forward2Site
 
         /// <summary>
         /// Keeps only letters and digits so that NIPs stored with dashes or spaces become one URL
-        /// path segment. Example: "PL 123-456-32-18" becomes "PL1234563218". A null input throws.
+        /// path segment. Example: "PL 123-456-32-18" becomes "PL1234563218". A null input (no NIP
+        /// stored) gives an empty string.
         /// </summary>
         public static string CleanNip(string dirtyString)
         {
-            return new string(dirtyString
+            return new string((dirtyString ?? "")
             .Where(c => char.IsLetterOrDigit(c))       //Remove all characaters except letter and digit
             .ToArray());
         }
