@@ -21,26 +21,26 @@ namespace RiskRadar.CheckForNip
             string result;
             // One short-lived context per lookup, disposed before returning, so no connection
             // stays open between menu clicks.
-            using (TradeDbContext raecontext = new TradeDbContext())
+            using (TradeDbContext context = new TradeDbContext())
             {
                 switch (type)
                 {
                     case "KH":
-                        result = raecontext.Database.SqlQuery<string>(Db.ContractorNip,
+                        result = context.Database.SqlQuery<string>(Db.ContractorNip,
                         new SqlParameter("@idKh", docId)).First();
                         break;
                     case "DK":
-                        result = raecontext.Database.SqlQuery<string>(Db.InvoiceDocNip,
+                        result = context.Database.SqlQuery<string>(Db.InvoiceDocNip,
                         new SqlParameter("@idDk", docId)).First();
                         break;
                     // The order and payment queries reuse the @idDk parameter name, so the SQL
                     // text in Db must declare that same name.
                     case "ZO":
-                        result = raecontext.Database.SqlQuery<string>(Db.OrderDocNip,
+                        result = context.Database.SqlQuery<string>(Db.OrderDocNip,
                         new SqlParameter("@idDk", docId)).First();
                         break;
                     case "PN":
-                        result = raecontext.Database.SqlQuery<string>(Db.PaymentDocNip,
+                        result = context.Database.SqlQuery<string>(Db.PaymentDocNip,
                         new SqlParameter("@idDk", docId)).First();
                         break;
                     default:
