@@ -42,14 +42,14 @@ namespace RiskRadar.Forward2Site
         {
             //Run this for a selected doc in cardindex
 
-            RiskRadar.CheckForNip.CheckForNip docSel = new RiskRadar.CheckForNip.CheckForNip();
+            RiskRadar.CheckForNip.CheckForNip checkForNip = new RiskRadar.CheckForNip.CheckForNip();
             //Gets the Nip from DB
             string Nip = "";
             // An id of 0 or less means no row is selected; Nip then stays empty and the user gets
             // the no-NIP message instead of a database query.
             if (obj.CurrentItemId > 0)
             {
-                Nip = CleanNip(docSel.GetNip((int)obj.CurrentItemId, "DK"));
+                Nip = CleanNip(checkForNip.GetNip((int)obj.CurrentItemId, "DK"));
             }
             //Checks for empty Nip and if the value is there than forwards to website
             if (string.IsNullOrEmpty(Nip))
@@ -71,12 +71,12 @@ namespace RiskRadar.Forward2Site
         {
             //Run this for a selected doc in cardindex
 
-            RiskRadar.CheckForNip.CheckForNip docSel = new RiskRadar.CheckForNip.CheckForNip();
+            RiskRadar.CheckForNip.CheckForNip checkForNip = new RiskRadar.CheckForNip.CheckForNip();
             //Gets the Nip from DB
             string Nip = "";
             if (obj.CurrentItemId > 0)
             {
-                Nip = CleanNip(docSel.GetNip((int)obj.CurrentItemId, "KH"));
+                Nip = CleanNip(checkForNip.GetNip((int)obj.CurrentItemId, "KH"));
             }
             //Checks for empty Nip and if the value is there than forwards to website
             if (string.IsNullOrEmpty(Nip))
@@ -97,12 +97,12 @@ namespace RiskRadar.Forward2Site
         {
             //Run this for a selected doc in cardindex
 
-            RiskRadar.CheckForNip.CheckForNip docSel = new RiskRadar.CheckForNip.CheckForNip();
+            RiskRadar.CheckForNip.CheckForNip checkForNip = new RiskRadar.CheckForNip.CheckForNip();
             //Gets the Nip from DB
             string Nip = "";
             if (obj.CurrentItemId > 0)
             {
-                Nip = CleanNip(docSel.GetNip((int)obj.CurrentItemId, "ZO"));
+                Nip = CleanNip(checkForNip.GetNip((int)obj.CurrentItemId, "ZO"));
             }
             //Checks for empty Nip and if the value is there than forwards to website
             if (string.IsNullOrEmpty(Nip))
@@ -122,12 +122,12 @@ namespace RiskRadar.Forward2Site
         public void Forward2SitePN(Sage.PL.App.Interfaces.DTO.CardIndexCommandParam obj)
         {
             //Run this for a selected doc in cardindex
-            RiskRadar.CheckForNip.CheckForNip docSel = new RiskRadar.CheckForNip.CheckForNip();
+            RiskRadar.CheckForNip.CheckForNip checkForNip = new RiskRadar.CheckForNip.CheckForNip();
             //Gets the Nip from DB
             string Nip = "";
             if (obj.CurrentItemId > 0)
             {
-                Nip = CleanNip(docSel.GetNip((int)obj.CurrentItemId, "PN"));
+                Nip = CleanNip(checkForNip.GetNip((int)obj.CurrentItemId, "PN"));
             }
             //Checks for empty Nip and if the value is there than forwards to website
             if (string.IsNullOrEmpty(Nip))
